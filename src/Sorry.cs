@@ -1,0 +1,41 @@
+using UnityEngine;
+
+/// <summary>
+/// Bottom centred hint box shown while within maxDistance of other.
+/// </summary>
+public class Sorry : MonoBehaviour
+{
+
+    /// <summary>
+    /// Not read here; OnGUI keeps the distance in a local.
+    /// </summary>
+    public float dist;
+    // make the distance a public value / adjustable within the editor
+    public float maxDistance;
+    public Transform other;
+    // width and height of the box modifier
+    private float boxWidth = 1000f;
+    private float boxHeight = 40f;
+
+    /// <summary>
+    /// At width 1000 the box is wider than screens under 1000 pixels, so x goes negative and both
+    /// sides are clipped.
+    /// </summary>
+    void OnGUI()
+    {
+        // if there is another object to check the distance from
+        if (other)
+        {
+            // get the distance using the same methods as last time
+            float distance = Vector3.Distance(other.position, transform.position);
+            // if the distance is less than the one we set
+            if (distance < maxDistance)
+            {
+                // create a box in the users screen which is nicely centered this time
+                // a much nicer way of doing this rather than harcoding it
+                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height / 1 - boxHeight, boxWidth, boxHeight), "<size=32>Cant come this way looks like you need to find another way round!</size>");
+
+            }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class healthScript : MonoBehaviour
+{
+    public int health;
+
+	// Use this for initialization
+	void Start ()
+    {
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        // Zero health still counts as alive; only values below zero destroy the object.
+        if(health < 0)
+        {
+            EnemyAIScript.isPlayerAlive = false;
+            Destroy(gameObject); // Destroy (i.e tank has died)
+        }
+	}
+}
