@@ -16,7 +16,7 @@ public class healthScript : MonoBehaviour
         // Zero health still counts as alive; only values below zero destroy the object.
         if(health < 0)
         {
-            EnemyAIScript.isPlayerAlive = false;
+            TribeAI.isPlayerAlive = false;
             Destroy(gameObject); // Destroy (i.e tank has died)
         }
 	}
