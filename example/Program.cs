@@ -51,6 +51,5 @@ for (int frame = 1; frame <= 1200 && (destroyedAt == 0 || frame <= destroyedAt +
     lastDistance = distance;
     last = line;
 }
-float finalDistance = Vector3.Distance(enemy.transform.position, player.transform.position);
-Console.WriteLine(destroyedAt > 0 ? $"player destroyed at frame {destroyedAt}; 60 frames on the enemy stands still at {finalDistance:F1}" : "stopped at the frame cap");
+Console.WriteLine(destroyedAt > 0 ? $"player destroyed at frame {destroyedAt}; 60 frames on the enemy stands still at {lastDistance:F1}" : "stopped at the frame cap");
 return 0;
