@@ -13,8 +13,8 @@ public class healthScript : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        // Zero health still counts as alive; only values below zero destroy the object.
-        if(health < 0)
+        // Zero or less health destroys the object.
+        if(health <= 0)
         {
             TribeAI.isPlayerAlive = false;
             Destroy(gameObject); // Destroy (i.e tank has died)

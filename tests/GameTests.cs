@@ -111,15 +111,15 @@ public class GameTests
     }
 
     [Fact]
-    public void HealthBelowZeroDestroysItsObjectAndStopsEveryEnemy()
+    public void HealthAtZeroDestroysItsObjectAndStopsEveryEnemy()
     {
         var (player, health, enemy, animation) = Scene(20);
-        health.health = 0;
+        health.health = 1;
         Engine.RunFrame();
         Assert.True(player);
         Assert.True(TribeAI.isPlayerAlive);
 
-        health.health = -1;
+        health.health = 0;
         var at = enemy.position;
         Engine.RunFrame();
         Engine.RunFrame();
