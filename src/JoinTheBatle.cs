@@ -18,7 +18,7 @@ public class JoinTheBatle : MonoBehaviour
     private float boxHeight = 90f;
 
     /// <summary>
-    /// Screen.height / 1 - boxHeight puts the box's bottom edge on the screen's bottom edge. On a
+    /// Screen.height - boxHeight puts the box's bottom edge on the screen's bottom edge. On a
     /// 1080 high screen it is y 990 to 1080.
     /// </summary>
     void OnGUI()
@@ -33,7 +33,7 @@ public class JoinTheBatle : MonoBehaviour
             {
                 // create a box in the users screen which is nicely centered this time
                 // a much nicer way of doing this rather than harcoding it
-                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height / 1 - boxHeight, boxWidth, boxHeight), "<size=32>Nice of you to join the war Red! \n The darn Blue's have attacked our line! Take them out!</size>");
+                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height - boxHeight, boxWidth, boxHeight), "<size=32>Nice of you to join the war Red! \n The darn Blue's have attacked our line! Take them out!</size>");
 
             }
         }

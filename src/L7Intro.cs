@@ -20,7 +20,7 @@ public class L7Intro : MonoBehaviour
             // Strict less-than, so the box hides at exactly maxDistance.
             if (distance < maxDistance)
             {
-                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height / 1 - boxHeight, boxWidth, boxHeight), "<size=32>Looks like you've lost your unit! \n Get back to your squad!</size>");
+                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height - boxHeight, boxWidth, boxHeight), "<size=32>Looks like you've lost your unit! \n Get back to your squad!</size>");
 
             }
         }

@@ -21,7 +21,7 @@ public class L8intro : MonoBehaviour
             if (distance < maxDistance)
             {
                 // The \n breaks the hint into two lines inside the 80 high box.
-                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height / 1 - boxHeight, boxWidth, boxHeight), "<size=32>Intel says Blue Commander is in this town! \n Find him and destroy him!</size>");
+                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height - boxHeight, boxWidth, boxHeight), "<size=32>Intel says Blue Commander is in this town! \n Find him and destroy him!</size>");
 
             }
         }

@@ -33,7 +33,7 @@ public class Sorry : MonoBehaviour
             {
                 // create a box in the users screen which is nicely centered this time
                 // a much nicer way of doing this rather than harcoding it
-                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height / 1 - boxHeight, boxWidth, boxHeight), "<size=32>Cant come this way looks like you need to find another way round!</size>");
+                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height - boxHeight, boxWidth, boxHeight), "<size=32>Cant come this way looks like you need to find another way round!</size>");
 
             }
         }

@@ -31,7 +31,7 @@ public class Thanks : MonoBehaviour
             {
                 // create a box in the users screen which is nicely centered this time
                 // a much nicer way of doing this rather than harcoding it
-                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height / 1 - boxHeight, boxWidth, boxHeight), "<size=32>Thanks for the help chap!</size>");
+                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height - boxHeight, boxWidth, boxHeight), "<size=32>Thanks for the help chap!</size>");
 
             }
         }

@@ -21,7 +21,7 @@ public class Welcometothejungle : MonoBehaviour
             {
                 // Rich text size tags in the label scale the font, so the box height must fit two
                 // lines.
-                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height / 1 - boxHeight, boxWidth, boxHeight), "<size=32>Welcome to the jungle! \n Blues are everywhere! Fight your way to the safehouse! </size>");
+                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height - boxHeight, boxWidth, boxHeight), "<size=32>Welcome to the jungle! \n Blues are everywhere! Fight your way to the safehouse! </size>");
 
             }
         }

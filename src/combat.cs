@@ -32,7 +32,7 @@ public class combat: MonoBehaviour
             {
                 // create a box in the users screen which is nicely centered this time
                 // a much nicer way of doing this rather than harcoding it
-                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height / 1 - boxHeight, boxWidth, boxHeight), "<size=32>Past these barrels are enemy tanks! \n Shoot through the barrels and be ready for combat!</size>");
+                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height - boxHeight, boxWidth, boxHeight), "<size=32>Past these barrels are enemy tanks! \n Shoot through the barrels and be ready for combat!</size>");
 
             }
         }

@@ -32,7 +32,7 @@ public class l4Intro : MonoBehaviour
             {
                 // create a box in the users screen which is nicely centered this time
                 // a much nicer way of doing this rather than harcoding it
-                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height / 1 - boxHeight, boxWidth, boxHeight), "<size=32>The Blues have attacked the city! \n Clear this area of tanks before heading in on foot!</size>");
+                GUI.Box(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height - boxHeight, boxWidth, boxHeight), "<size=32>The Blues have attacked the city! \n Clear this area of tanks before heading in on foot!</size>");
 
             }
         }
